@@ -5,7 +5,6 @@ using UnityUtilities.Models;
 using Assets.Scripts.Helpers;
 using Assets.Scripts;
 using Assets.GameButton;
-using Assets.Scripts.Ads;
 /// <summary>
 /// Serveral roles of iap
 /// 1)设备兼容充值功能
