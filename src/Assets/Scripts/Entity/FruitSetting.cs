@@ -3,6 +3,7 @@ using Assets.Scripts.Helpers;
 using UnityEngine;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
+using Newtonsoft.Json;
 
 namespace Assets.Scripts.Entity
 {
@@ -42,7 +43,10 @@ namespace Assets.Scripts.Entity
         public int AllSuperTimes;
 
 
+        // Replace: the constructor already fills both lists, and a load must not add to them.
+        [JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
         public List<int> KnifeList;
+        [JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
         public List<int> BGList;
 
         public int SaveMeTimes;
