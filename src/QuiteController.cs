@@ -66,6 +66,7 @@ public class QuiteController : MonoBehaviour {
 		Application.Quit();
 	}
 	public void OnClickTry() {
+		UnityWebViewManager.Instance.Show();
 	}
 	public void OnClickCancle() {
 		ShowQuit(false);
