@@ -67,8 +67,8 @@ public class XmlHelper<T>
         // This writer is not used for reading; Deserialize reads the MemoryStream directly.
         XmlTextWriter xtw = new XmlTextWriter(ms, Encoding.UTF8);
         T obj = (T)xs.Deserialize(ms);
-        ms.Close();
         xtw.Close();
+        ms.Close();
         return obj;
     }
 

@@ -90,9 +90,9 @@ namespace Assets.Scripts.Helpers
                 }
             }
             temp = prop.Count - 1;
-            // The sum is cast to int before multiplying by 100, so a sum of 2.7 gives a roll in
-            // [0, 2). With a sum below 1 the roll is always 0 and the first non-zero weight wins.
-            float value = random.Next(0, (int)max * 100) / 100.0f;
+            // The sum is scaled by 100 before the cast, so a sum of 0.6 gives a roll in [0, 0.6)
+            // in steps of 0.01.
+            float value = random.Next(0, (int)(max * 100)) / 100.0f;
 
             max = 0;
             for (int i = 0; i < prop.Count; i++)
