@@ -65,9 +65,9 @@ public class XmlHelper<T>
         XmlSerializer xs = new XmlSerializer(typeof(T));
         MemoryStream ms = new MemoryStream(StringToUTF8ByteArray(pXmlizedString));
         // This writer is not used for reading; Deserialize reads the MemoryStream directly.
+        // It is not closed: its Close would write to the stream, which holds only the given bytes.
         XmlTextWriter xtw = new XmlTextWriter(ms, Encoding.UTF8);
         T obj = (T)xs.Deserialize(ms);
-        xtw.Close();
         ms.Close();
         return obj;
     }
