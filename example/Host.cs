@@ -2,6 +2,7 @@
 // across scenes, loads the first screen, then reads commands from standard input, one a line, with
 // a frame of 1/30 s after each. The end of input is the player closing the game.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -54,7 +55,7 @@ public static class Host
                 Engine.HoldKey((KeyCode)Enum.Parse(typeof(KeyCode), rest));
                 break;
             case "wait":
-                for (float t = Frame; t < float.Parse(rest) && !Engine.quit; t += Frame) Engine.RunFrame(Frame);
+                for (float t = Frame; t < float.Parse(rest, CultureInfo.InvariantCulture) && !Engine.quit; t += Frame) Engine.RunFrame(Frame);
                 break;
             case "send":
                 string[] parts = rest.Split(new[] { ' ' }, 3);

@@ -44,7 +44,7 @@ public class AudioManager : MonoBehaviour {
 	/// Stops the music only if it is the clip at path.
 	/// </summary>
 	public void StopHurryUpMusic(string path) {
-		if (musicSource.clip != null && musicSource.clip == Resources.Load<AudioClip>(path)) {
+		if (musicSource.clip == Resources.Load<AudioClip>(path)) {
 			musicSource.Stop();
 		}
 	}

@@ -58,7 +58,12 @@ namespace UnityEngine
 
         internal static void LoadScene(string name)
         {
-            Action build = scenes[name];
+            Action build;
+            if (!scenes.TryGetValue(name, out build))
+            {
+                Debug.LogError("Scene '" + name + "' couldn't be loaded: it is not registered");
+                return;
+            }
             foreach (GameObject go in objects.Where(g => g.transform.parent == null && !g.keep && !g.asset).ToArray()) DestroyNow(go);
             build();
             Awaken();

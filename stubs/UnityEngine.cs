@@ -18,7 +18,8 @@ namespace UnityEngine
         public static bool operator ==(Object a, Object b) { return IsNull(a) ? IsNull(b) : (object)a == (object)b; }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return !IsNull(o); }
-        public override bool Equals(object o) { return o is Object other ? this == other : o == null && IsNull(this); }
+        // Collections compare objects by reference; only == and bool treat a destroyed object as null.
+        public override bool Equals(object o) { return ReferenceEquals(this, o); }
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name; }
         internal static bool IsNull(Object o) { return (object)o == null || o.destroyed; }
