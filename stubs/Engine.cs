@@ -15,7 +15,7 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
-        internal static readonly List<Component> pendingAwake = new List<Component>();
+        internal static readonly List<Behaviour> pendingAwake = new List<Behaviour>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
         internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
@@ -105,11 +105,10 @@ namespace UnityEngine
         {
             while (true)
             {
-                Behaviour next = pendingAwake.OfType<Behaviour>().FirstOrDefault(Alive);
-                pendingAwake.RemoveAll(c => !(c is Behaviour) || c.destroyed || c.gameObject.Root().asset);
+                Behaviour next = pendingAwake.FirstOrDefault(Alive);
+                pendingAwake.RemoveAll(b => b.destroyed || b.gameObject.Root().asset);
                 if (next == null) return;
                 pendingAwake.Remove(next);
-                next.awoken = true;
                 CallIfAny(next, "Awake");
             }
         }

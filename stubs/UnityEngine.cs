@@ -82,7 +82,7 @@ namespace UnityEngine
             Component component = (Component)Activator.CreateInstance(type, true);
             component.gameObject = this;
             components.Add(component);
-            Engine.pendingAwake.Add(component);
+            if (component is Behaviour) Engine.pendingAwake.Add((Behaviour)component);
             return component;
         }
 
@@ -127,7 +127,7 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        internal bool awoken, started;
+        internal bool started;
     }
 
     public class MonoBehaviour : Behaviour
