@@ -65,7 +65,10 @@ namespace UnityUtilities
 
         public event Action<PurchaseEventArgs> OnProcessPurchase;
         public event Action<Product, PurchaseFailureReason> OnPurchaseFailed;
+        /// <summary>Never raised: purchasing is not turned off on this device.</summary>
+#pragma warning disable CS0067
         public event Action OnPurchasingDisabled;
+#pragma warning restore CS0067
 
         public bool IAPReady { get; private set; }
 
