@@ -187,7 +187,6 @@ namespace UnityEngine
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
     }
 
     public struct Vector3
@@ -200,7 +199,6 @@ namespace UnityEngine
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp01(t); }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Quaternion
@@ -257,14 +255,14 @@ namespace UnityEngine
         public static float realtimeSinceStartup { get; internal set; }
     }
 
-    public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, Menu }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
         public static bool GetKeyDown(KeyCode key) { return Engine.keysDown.Contains(key); }
     }
 
-    public enum RuntimePlatform { LinuxPlayer, OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, WindowsWebPlayer, IPhonePlayer, Android }
+    public enum RuntimePlatform { LinuxPlayer, OSXEditor, OSXPlayer, OSXWebPlayer, WindowsWebPlayer, IPhonePlayer, Android }
 
     public static class Application
     {
@@ -308,12 +306,6 @@ namespace UnityEngine
 
     public class Sprite : Object { }
     public class AudioClip : Object { }
-
-    public class TextAsset : Object
-    {
-        public string text;
-        public override string ToString() { return text; }
-    }
 
     public class Material : Object
     {
