@@ -92,12 +92,14 @@ public static class Host
 
     private static void Show(Transform t, int depth)
     {
-        if (!t.gameObject.activeSelf) return;
+        if (!t.gameObject.activeSelf || t.localScale.Equals(Vector3.zero)) return;
         Text text = t.GetComponent<Text>();
         Image image = t.GetComponent<Image>();
         SpriteRenderer spriteRenderer = t.GetComponent<SpriteRenderer>();
         Sprite sprite = image != null ? image.sprite : spriteRenderer != null ? spriteRenderer.sprite : null;
-        Console.WriteLine(new string(' ', depth * 2) + t.name + (text != null ? " \"" + text.text + "\"" : "") + (sprite != null ? " [" + sprite.name + "]" : ""));
+        WebViewObject webView = t.GetComponent<WebViewObject>();
+        Console.WriteLine(new string(' ', depth * 2) + t.name + (text != null ? " \"" + text.text + "\"" : "") + (sprite != null ? " [" + sprite.name + "]" : "")
+            + (webView != null && webView.visible ? " <" + webView.url + ">" : ""));
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
     }
 }

@@ -307,6 +307,13 @@ namespace UnityEngine
     public class Sprite : Object { }
     public class AudioClip : Object { }
 
+    public class TextAsset : Object
+    {
+        public TextAsset(string text) { this.text = text; }
+        public string text { get; private set; }
+        public override string ToString() { return text; }
+    }
+
     public class Material : Object
     {
         public Color color = Color.white;

@@ -33,6 +33,18 @@ public class HelperTests
         System.IO.File.Delete(file);
     }
 
+    [Fact]
+    public void ReadDataCopiesTheBundledAssetOnItsFirstRun_ThenReadsTheCopy()
+    {
+        Engine.Reset();
+        Application.persistentDataPath = System.IO.Directory.CreateTempSubdirectory().FullName;
+        Engine.Asset(new TextAsset("<Pair><Id>3</Id><Name>Lime</Name></Pair>"), "AD/pair");
+        Assert.Equal("Lime", new XmlHelper<Pair>().ReadData("pair.xml").Name);
+        Assert.True(System.IO.File.Exists(Application.persistentDataPath + "//pair.xml"));
+        Engine.Reset();
+        Assert.Equal(3, new XmlHelper<Pair>().ReadData("pair.xml").Id);
+    }
+
     [Theory]
     [InlineData(new[] { 0.3f, 0.3f })]
     [InlineData(new[] { 0.25f, 0.25f, 0.25f })]

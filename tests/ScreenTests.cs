@@ -16,9 +16,8 @@ public class ScreenTests : HostTest
         Assert.False(AdHub.BannerVisible);
         Assert.Equal(0f, Find("Panel").transform.localPosition.y);
 
-        Run("click Try");
-        Assert.True(WebView.visible);
-        Assert.Equal(UnityWebViewManager.Url, WebView.url);
+        Run("click Try", "show");
+        Assert.Contains("UnityWebView <" + UnityWebViewManager.Url + ">", output.ToString());
         Run("send UnityWebView CallFromJS {'click':'go','packageId':'com.a b','utmSource':'menu','utmMedium':'m','utmTerm':'t','utmContent':'c','utmCampaign':'x&y','anid':'1'}");
         Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.a%20b&referrer=utm_source%3Dmenu%26utm_medium%3Dm%26utm_term%3Dt%26utm_content%3Dc%26utm_campaign%3Dx%2526y%26anid%3D1", output.ToString());
         Assert.False(WebView.visible);

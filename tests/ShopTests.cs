@@ -10,7 +10,8 @@ public class ShopTests : HostTest
     [Fact]
     public void NewPlayersShopListsTheGoods_AndABuyIsKeptByTheNextRun()
     {
-        Run("load KnifeBuyScreen");
+        Run("load KnifeBuyScreen", "show");
+        Assert.Equal(2 + 7, output.ToString().Split('\n').Count(line => line.Trim() == "Lock [lock]"));
         Transform list = Find("List").transform;
         Assert.Equal(5 + 8 + 1, list.childCount);
         Assert.Equal("Love Blade", list.GetChild(3).GetComponentInChildren<Text>().text);
