@@ -65,6 +65,7 @@ public static class Scenes
     private static void Shop(bool isProps)
     {
         Camera camera = new GameObject("Main Camera", typeof(Camera)).GetComponent<Camera>();
+        camera.transform.position = new Vector3(0, 0, -10);
         Transform canvas = UI("Canvas", null).transform;
         ResourcesBar(canvas);
         PropsClickEvent pane = new GameObject("EventSystem", typeof(PropsClickEvent)).GetComponent<PropsClickEvent>();
@@ -72,7 +73,7 @@ public static class Scenes
         pane.HuanArray = Arts("huan_ok", "huan_fail");
         pane.cameraSelf = camera;
         pane.targetObj = UI("FruitTarget", canvas);
-        pane.targetObj.GetComponent<RectTransform>().anchoredPosition = new Vector2(600, 240);
+        pane.targetObj.GetComponent<RectTransform>().anchoredPosition = new Vector2(200, 0);
         pane.parentTrans = canvas;
         Transform detail = UI("Detail", canvas).transform;
         pane.DisplayMsg = UI("Description", detail, typeof(Text)).GetComponent<Text>();
@@ -92,6 +93,8 @@ public static class Scenes
         list.KifeTitleImage = Arts(Enumerable.Range(0, 22).Select(i => "knife" + i).ToArray());
         list.BGTitleImage = Arts(Enumerable.Range(0, 10).Select(i => "bg" + i).ToArray());
         list.PropsTitleImage = Arts(Enumerable.Range(0, 12).Select(i => "props" + i).ToArray());
+        // An overlay canvas is centred on the screen, so what it holds stands at screen pixels.
+        canvas.position = new Vector3(Screen.width / 2, Screen.height / 2, 0);
     }
 
     private static void TimeRush()

@@ -163,7 +163,7 @@ public class Config
 		new FruitInfo(26,"ShuiMiTao"){SelfWeight = 3, NormalGaiLv = 10f, Fire_GaiLv = 10f },
 		new FruitInfo(28,"XiGua"){SelfWeight = 5, NormalGaiLv = 9f, Fire_GaiLv = 10f },
 		new FruitInfo(29,"XiHongShi"){SelfWeight = 3, NormalGaiLv = 10f, Fire_GaiLv = 10f },
-		new FruitInfo(30,"YangCong"){SelfWeight = 2, NormalGaiLv = 5f, Fire_GaiLv = 10f },
+		new FruitInfo(30,"YangCong"){SelfWeight = 2, NormalGaiLv = 5f, Fire_GaiLv = 0f },
 		new FruitInfo(31,"YangTao"){SelfWeight = 3, NormalGaiLv = 10f, Fire_GaiLv = 10f },
 		new FruitInfo(32,"YeZi"){SelfWeight = 4, NormalGaiLv = 10f, Fire_GaiLv = 10f },
 		new FruitInfo(33,"ZhaDan"){SelfWeight = 0, NormalGaiLv = 0f, Fire_GaiLv= 0f },

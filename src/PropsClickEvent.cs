@@ -50,13 +50,15 @@ public class PropsClickEvent : MonoBehaviour {
 	void Update () {
 	}
 	/// <summary>
-	/// Creates the restore effect object once at the target's anchored position converted to world
-	/// space, then reuses it and shows it again on later calls.
+	/// Creates the restore effect object once at the target's screen position converted to world
+	/// space on the z = 0 plane, then reuses it and shows it again on later calls.
 	/// </summary>
 	private void HuanYuanFruit() {
 		if (huanYuanObj==null) {
 			Vector3 targetPos=Vector3.zero;
-			targetPos = targetObj.GetComponent<RectTransform>().anchoredPosition;
+			// The canvas overlays the screen, so the target's position is in screen pixels.
+			targetPos = targetObj.GetComponent<RectTransform>().position;
+			targetPos.z = -cameraSelf.transform.position.z;
 			targetPos = cameraSelf.ScreenToWorldPoint(targetPos);
 			huanYuanObj =  Instantiate(Resources.Load<GameObject>("Prefabs/HuanFruit/ShuiMiTao"), targetPos, new Quaternion());
 		}
@@ -158,12 +160,15 @@ public class PropsClickEvent : MonoBehaviour {
 			}
 		}
 		if (isLockClick) {
+			// OnToBuyProps calls this with isLockClick after equipping an owned item too.
 			if(info.P_Type==PropsType.BG) {
-				// No Contains check here; OnToBuyProps calls this with isLockClick after equipping
-				// an owned item too, so the ID can be added again.
-				Config.Settings.BGList.Add(currentInfo.P_ID); 
+				if (!Config.Settings.BGList.Contains(currentInfo.P_ID)) {
+					Config.Settings.BGList.Add(currentInfo.P_ID); 
+				}
 			} else {
-				Config.Settings.KnifeList.Add(currentInfo.P_ID);
+				if (!Config.Settings.KnifeList.Contains(currentInfo.P_ID)) {
+					Config.Settings.KnifeList.Add(currentInfo.P_ID);
+				}
 				PlayerControl.Current.ChangeDaoFeng();
 				//切换后要载入新的飞镖
 			}

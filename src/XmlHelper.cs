@@ -50,8 +50,15 @@ public class XmlHelper<T>
     {
         XmlSerializer xs = new XmlSerializer(typeof(T));
         FileStream fs = new FileStream(pXmlizedFile, FileMode.Open);
-        T retObj = (T)xs.Deserialize(fs);
-        fs.Close();
+        T retObj;
+        try
+        {
+            retObj = (T)xs.Deserialize(fs);
+        }
+        finally
+        {
+            fs.Close();
+        }
         return retObj;
     }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Assets.Scripts.Entity;
 using UnityEngine;
@@ -17,7 +18,11 @@ public class ShopTests : HostTest
         Assert.Equal("Love Blade", list.GetChild(3).GetComponentInChildren<Text>().text);
         Assert.Equal(new[] { "1000", "10", "3" }, new[] { TextOf("Coins"), TextOf("Tickets"), TextOf("GoldenApples") });
 
-        Run("load PropsBuyScreen", "click Pitaya Blast x2", "click Buy");
+        Run("load PropsBuyScreen", "click Pitaya Blast x2");
+        // The restore effect stands in the world's z = 0 plane where its target shows on the screen.
+        Vector3 effect = Find("ShuiMiTao(Clone)").transform.position;
+        Assert.Equal((4.17, 0.0, 0.0), (Math.Round(effect.x, 2), Math.Round(effect.y, 2), Math.Round(effect.z, 2)));
+        Run("click Buy");
         Assert.Equal("700", TextOf("Coins"));
         Assert.Equal(2, Config.Settings.AllSuperFruits);
 
