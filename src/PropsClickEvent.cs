@@ -60,7 +60,7 @@ public class PropsClickEvent : MonoBehaviour {
 			targetPos = targetObj.GetComponent<RectTransform>().position;
 			targetPos.z = -cameraSelf.transform.position.z;
 			targetPos = cameraSelf.ScreenToWorldPoint(targetPos);
-			huanYuanObj =  Instantiate(Resources.Load<GameObject>("Prefabs/HuanFruit/ShuiMiTao"), targetPos, new Quaternion());
+			huanYuanObj =  Instantiate(Resources.Load<GameObject>(Config.PrefbHuanFruit + "ShuiMiTao"), targetPos, new Quaternion());
 		}
 		huanYuanObj.SetActive(true);
 		HuanImage = huanYuanObj.GetComponentInChildren<SpriteRenderer>();

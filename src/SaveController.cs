@@ -54,7 +54,7 @@ public class SaveController : MonoBehaviour {
 	private void GetMoreCallBack(int flag) {
 		if (flag==1) {
 			if (storeController==null) {
-				GameObject copy = Instantiate(Resources.Load<GameObject>("Prefabs/Comm/ShopCanvas"), Vector3.zero, Quaternion.identity) as GameObject;
+				GameObject copy = Instantiate(Resources.Load<GameObject>(Config.PrefbCommPath + "ShopCanvas"), Vector3.zero, Quaternion.identity) as GameObject;
 				storeController = copy.GetComponent<StoreController>();
 				copy.name = "ShopCanvas";
 			}
@@ -87,7 +87,7 @@ public class SaveController : MonoBehaviour {
 
 	public static void ShowSave(System.Action<bool> _callBackOk, Transform parent) {
 		if (_instance==null) {
-			GameObject copy = Instantiate(Resources.Load<GameObject>("Prefabs/Effects/SaveObj"));
+			GameObject copy = Instantiate(Resources.Load<GameObject>(Config.PrefbEffectsPath + "SaveObj"));
 			_instance=copy.transform.GetChild(0).gameObject;
 			_controller=_instance.GetComponent<SaveController>();
 			copy.transform.SetParent(parent);

@@ -56,7 +56,7 @@ public class TimeDJS : PauseObject
                 if (playOneAudio == 0)
                 {
                     playOneAudio = 1;
-                    AudioManager.Current.PlayMusic("Audios/hurryup", true);
+                    AudioManager.Current.PlayMusic(Config.MusicHurryPath, true);
                 }
             }
             else
@@ -65,7 +65,7 @@ public class TimeDJS : PauseObject
                 // Outside the warning window the warning image is hidden, since Update stops
                 // toggling it.
                 LeftWar.SetActive(canWar);
-                AudioManager.Current.StopHurryUpMusic("Audios/hurryup");
+                AudioManager.Current.StopHurryUpMusic(Config.MusicHurryPath);
             }
             if (f.Length == 0)
             {
@@ -105,13 +105,13 @@ public class TimeDJS : PauseObject
                 if (stop == 0)
                 {
                     stop = 1;
-                    AudioManager.Current.StopHurryUpMusic("Audios/hurryup");
+                    AudioManager.Current.StopHurryUpMusic(Config.MusicHurryPath);
                 }
             }
             else if (stop == 1)
             {
                 stop = 0;
-                AudioManager.Current.PlayMusic("Audios/hurryup", true);
+                AudioManager.Current.PlayMusic(Config.MusicHurryPath, true);
             }
             // The warning image toggles every 0.2 seconds of unpaused frame time.
             waitTime += Time.deltaTime;
