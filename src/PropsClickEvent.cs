@@ -55,9 +55,8 @@ public class PropsClickEvent : MonoBehaviour {
 	/// </summary>
 	private void HuanYuanFruit() {
 		if (huanYuanObj==null) {
-			Vector3 targetPos=Vector3.zero;
 			// The canvas overlays the screen, so the target's position is in screen pixels.
-			targetPos = targetObj.GetComponent<RectTransform>().position;
+			Vector3 targetPos = targetObj.GetComponent<RectTransform>().position;
 			targetPos.z = -cameraSelf.transform.position.z;
 			targetPos = cameraSelf.ScreenToWorldPoint(targetPos);
 			huanYuanObj =  Instantiate(Resources.Load<GameObject>(Config.PrefbHuanFruit + "ShuiMiTao"), targetPos, new Quaternion());

@@ -27,7 +27,7 @@ public class ResourcesBarController : MonoBehaviour {
 	/// </summary>
 	public void OnCoins() {
 		if (storeController==null) {
-			GameObject copy = Instantiate(Resources.Load<GameObject>(Config.PrefbCommPath + "ShopCanvas"), Vector3.zero, Quaternion.identity) as GameObject;
+			GameObject copy = Instantiate(Resources.Load<GameObject>(Config.PrefbCommPath + "ShopCanvas"), Vector3.zero, Quaternion.identity);
 			storeController = copy.GetComponent<StoreController>();
 			copy.name = "ShopCanvas";
 		}

@@ -54,7 +54,7 @@ public class SaveController : MonoBehaviour {
 	private void GetMoreCallBack(int flag) {
 		if (flag==1) {
 			if (storeController==null) {
-				GameObject copy = Instantiate(Resources.Load<GameObject>(Config.PrefbCommPath + "ShopCanvas"), Vector3.zero, Quaternion.identity) as GameObject;
+				GameObject copy = Instantiate(Resources.Load<GameObject>(Config.PrefbCommPath + "ShopCanvas"), Vector3.zero, Quaternion.identity);
 				storeController = copy.GetComponent<StoreController>();
 				copy.name = "ShopCanvas";
 			}

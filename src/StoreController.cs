@@ -30,7 +30,7 @@ public class StoreController : MonoBehaviour {
 		GlobalContext.StoreActive=false;
 		if (GlobalContext.NeedHuanYuan) {
 			Transform root = GameObject.Find("FruitModeLayer").transform;
-			GameObject copy = Instantiate(Resources.Load<GameObject>(Config.PrefbHuanFruit + "AppJin")) as GameObject;
+			GameObject copy = Instantiate(Resources.Load<GameObject>(Config.PrefbHuanFruit + "AppJin"));
 			copy.transform.SetParent(root);
 		}
 		GlobalContext.NeedHuanYuan=false;

@@ -75,7 +75,7 @@ public class TimeDJS : PauseObject
             {
                 Fen1.sprite = numberSprite[0];
                 // fen has at most two digits here because it is below 60.
-                Fen2.sprite = numberSprite[int.Parse(f + "")];
+                Fen2.sprite = numberSprite[int.Parse(f)];
             }
             else
             {

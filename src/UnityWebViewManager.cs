@@ -20,7 +20,7 @@ public class UnityWebViewManager : MonoBehaviour {
 		#if !UNITY_WEBPLAYER
 		webViewObject.SetMargins (20, 50, 20, 50);
 		#endif
-		float holderAspect = ((float)Screen.height - AdHeight) / (float)Screen.width;
+		float holderAspect = (Screen.height - AdHeight) / Screen.width;
 		float contentWidth = 957;
 		float contentHeight = 602;
 		float contentAspect = contentHeight / contentWidth;
@@ -40,20 +40,20 @@ public class UnityWebViewManager : MonoBehaviour {
 		
 			leftMargin = (Screen.width - realContentWidth) * 0.5f;
 			rightMargin = (Screen.width - realContentWidth) * 0.5f;
-			topMargin = ((float)Screen.height - AdHeight - realContentHeight) * 0.5f;
-			bottomMargin = ((float)Screen.height - AdHeight - realContentHeight) * 0.5f;
+			topMargin = (Screen.height - AdHeight - realContentHeight) * 0.5f;
+			bottomMargin = (Screen.height - AdHeight - realContentHeight) * 0.5f;
 
 			if(AdIsBottom) bottomMargin += AdHeight;
 			else topMargin += AdHeight;
 
 		} else { //Portrait
-			realContentHeight = ((float)Screen.height - AdHeight) * 0.9f;
+			realContentHeight = (Screen.height - AdHeight) * 0.9f;
 			realContentWidth = realContentHeight * (1f / contentAspect);
 
 			leftMargin = (Screen.width - realContentWidth) * 0.5f;
 			rightMargin = (Screen.width - realContentWidth) * 0.5f;
-			topMargin = ((float)Screen.height - AdHeight - realContentHeight) * 0.5f;
-			bottomMargin = ((float)Screen.height - AdHeight - realContentHeight) * 0.5f;
+			topMargin = (Screen.height - AdHeight - realContentHeight) * 0.5f;
+			bottomMargin = (Screen.height - AdHeight - realContentHeight) * 0.5f;
 
 			if(AdIsBottom) bottomMargin += AdHeight;
 			else topMargin += AdHeight;
@@ -80,9 +80,7 @@ public class UnityWebViewManager : MonoBehaviour {
 			string utmCampaign = dict["utmCampaign"].ToString();
 			string anid = dict["anid"].ToString();
 			
-			string url = string.Empty;
-			
-			url = "https://play.google.com/store/apps/details?" +
+			string url = "https://play.google.com/store/apps/details?" +
 				"id=" + Uri.EscapeDataString(packageId) +
 				"&referrer=utm_source%3D" + EncodeReferrerValue(utmSource) +
 					  "%26utm_medium%3D" + EncodeReferrerValue(utmMedium) +

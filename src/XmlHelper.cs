@@ -29,16 +29,12 @@ public class XmlHelper<T>
     /// <returns></returns>
     public string SerializeObjectToString(T pObject)
     {
-        string pXmlizedString = null;
         MemoryStream ms = new MemoryStream();
         XmlSerializer xs = new XmlSerializer(typeof(T));
         XmlTextWriter xtw = new XmlTextWriter(ms, Encoding.UTF8);
         xs.Serialize(xtw, pObject);
-        // Reads bytes from the writer's stream, which is the same MemoryStream; output starts with
-        // a UTF-8 byte order mark.
-        ms = (MemoryStream)xtw.BaseStream;
-        pXmlizedString = UTF8ByteArrayToString(ms.ToArray());
-        return pXmlizedString;
+        // The writer wrote to ms; the output starts with a UTF-8 byte order mark.
+        return UTF8ByteArrayToString(ms.ToArray());
     }
 
     /// <summary>
@@ -140,8 +136,7 @@ public class XmlHelper<T>
         StreamReader sr = System.IO.File.OpenText(fileName);
         string read = sr.ReadToEnd();
         sr.Close();
-        string decryptString = Decrypt(read);
-        return decryptString;
+        return Decrypt(read);
     }
 
     /// <summary>
@@ -194,8 +189,7 @@ public class XmlHelper<T>
     public string UTF8ByteArrayToString(byte[] characters)
     {
         UTF8Encoding encoding = new UTF8Encoding();
-        string constructedString = encoding.GetString(characters);
-        return (constructedString);
+        return encoding.GetString(characters);
     }
     /// <summary>
     /// 字符串转换
@@ -205,7 +199,6 @@ public class XmlHelper<T>
     public byte[] StringToUTF8ByteArray(string pXmlString)
     {
         UTF8Encoding encoding = new UTF8Encoding();
-        byte[] byteArray = encoding.GetBytes(pXmlString);
-        return byteArray;
+        return encoding.GetBytes(pXmlString);
     }
 }

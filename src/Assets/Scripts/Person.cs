@@ -16,7 +16,7 @@ namespace Assets.Scripts
         [JsonIgnore]
         public Vector2 Ps_HomePos
         {
-            get { return JsonHelper.StringToVector2(hompPos); ; }
+            get { return JsonHelper.StringToVector2(hompPos); }
             set { hompPos = JsonHelper.Vector2ToString(value); }
         }
         [JsonProperty]

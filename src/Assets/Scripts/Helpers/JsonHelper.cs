@@ -25,8 +25,7 @@ namespace Assets.Scripts.Helpers
         public static T Deserialize<T>(string deserStr)
         {
             // Uses Newtonsoft's default settings; null for the JSON text null.
-            T retObj = JsonConvert.DeserializeObject<T>(deserStr);
-            return retObj;
+            return JsonConvert.DeserializeObject<T>(deserStr);
         }
 
 

@@ -109,7 +109,7 @@ namespace Assets.Scripts.Helpers
                     return i;
                 }
             }
-            return Math.Min(prop.Count - 1, (prop.Count - 1));
+            return prop.Count - 1;
         }
     }
 }
