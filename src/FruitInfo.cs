@@ -3,16 +3,16 @@
 /// </summary>
 public class FruitInfo {
 
-    private int furit_Id;
+    private int fruit_Id;
     private string modelName;
     public float NormalGaiLv;
     public float Fire_GaiLv;
     public int SelfWeight;
     public UnityEngine.Color WuZiColor;
 
-    public FruitInfo(int furit_Index, string modelName)
+    public FruitInfo(int fruit_Index, string modelName)
     {
-        furit_Id = furit_Index;
+        fruit_Id = fruit_Index;
         this.modelName = modelName;
     }
 
@@ -20,7 +20,7 @@ public class FruitInfo {
     {
         get
         {
-            return furit_Id;
+            return fruit_Id;
         }
     }
 

@@ -10,7 +10,7 @@ public class LiZiNoPause : MonoBehaviour {
     private ParticleRenderer particleRenderer;
 	private ParticleSystem particleSystem;
 	//添加动画控制器
-	private ParticleAnimator parcticleAnimator;
+	private ParticleAnimator particleAnimator;
 
     /** 方向速度 */
 	public Vector3 DirForce = Vector3.zero;
@@ -22,7 +22,7 @@ public class LiZiNoPause : MonoBehaviour {
     public int ColorType;
 
     private void Start() {
-		parcticleAnimator = this.GetComponent<ParticleAnimator>();
+		particleAnimator = this.GetComponent<ParticleAnimator>();
         particleEmitter = GetComponent<ParticleEmitter>();
         particleSystem = GetComponent<ParticleSystem>();
 		particleRenderer = GetComponent<ParticleRenderer>();
@@ -30,7 +30,7 @@ public class LiZiNoPause : MonoBehaviour {
         particleEmitter.maxSize = 4f;
         particleEmitter.minEnergy = PlayerControl.Current.PS_MinLiveTime;
         particleEmitter.maxEnergy = PlayerControl.Current.PS_MaxLiveTime;
-        parcticleAnimator.sizeGrow = RandomHelper.GetFloat(-0.5f, -0.3f);
+        particleAnimator.sizeGrow = RandomHelper.GetFloat(-0.5f, -0.3f);
 
         if (ColorType == 1) {
 			ColorList.Add(new Color(252f/255f,237f/255f,0f));
@@ -79,7 +79,7 @@ public class LiZiNoPause : MonoBehaviour {
 		// fruit
         particleEmitter.rndVelocity = new Vector3(RandomHelper.GetFloat(20f, 25f), RandomHelper.GetFloat(20f,25f), RandomHelper.GetFloat(20f,20f));
         if (!isFruit) {
-            parcticleAnimator.sizeGrow = -0.2f;
+            particleAnimator.sizeGrow = -0.2f;
 
             particleEmitter.rndVelocity = new Vector3(RandomHelper.GetFloat(15f, 20f), RandomHelper.GetFloat(15f, 20f),RandomHelper.GetFloat(15f,20f));
             particleEmitter.minEnergy = PlayerControl.Current.PS_MinLiveTime;

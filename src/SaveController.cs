@@ -11,7 +11,7 @@ public class SaveController : MonoBehaviour {
 	public Image timeBar;
 	public Text Txt_Total;
 	public Text Txt_Need;
-	private int needGodApp;
+	private int needGoldApp;
 	/// <summary>
 	/// Static, so there is only one dialog instance, created on first use under the first parent
 	/// passed in.
@@ -36,10 +36,10 @@ public class SaveController : MonoBehaviour {
 
 	public void OnSaveMe() {
 		// A negative check is the shortfall, e.g. needing 8 with 5 owned gives -3, so 3 is shown.
-		int check = Config.Settings.AllGoldApp - needGodApp;
+		int check = Config.Settings.AllGoldApp - needGoldApp;
 		if (check>=0) {
 			IsActive=false;
-			Config.Settings.AllGoldApp-=needGodApp;
+			Config.Settings.AllGoldApp-=needGoldApp;
 			_callAction(true);
 			_instance.transform.parent.gameObject.SetActive(false);
 			Assets.Scripts.Helpers.GameHelper.Current.SaveSettings();
@@ -71,10 +71,10 @@ public class SaveController : MonoBehaviour {
 	/// the dialog returns.
 	/// </summary>
 	private void StoreCallBack(int flag) {
-		int check = Config.Settings.AllGoldApp - needGodApp;
+		int check = Config.Settings.AllGoldApp - needGoldApp;
 		if (check>=0) {
 			IsActive=false;
-			Config.Settings.AllGoldApp-=needGodApp;
+			Config.Settings.AllGoldApp-=needGoldApp;
 			_callAction(true);
 			_instance.transform.parent.gameObject.SetActive(false);
 			Assets.Scripts.Helpers.GameHelper.Current.SaveSettings();
@@ -101,8 +101,8 @@ public class SaveController : MonoBehaviour {
 		// The cost doubles with each use: 1, 2, 4, 8 golden apples for the first four saves.
 		Config.Settings.SaveMeTimes++;
 		_controller.Txt_Total.text=Config.Settings.AllGoldApp.ToString();
-		_controller.needGodApp=(int)Mathf.Pow(2, Config.Settings.SaveMeTimes-1);
-		_controller.Txt_Need.text=_controller.needGodApp.ToString();
+		_controller.needGoldApp=(int)Mathf.Pow(2, Config.Settings.SaveMeTimes-1);
+		_controller.Txt_Need.text=_controller.needGoldApp.ToString();
 		_controller._callAction=_callBackOk;
 		Init();
 	}

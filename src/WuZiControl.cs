@@ -40,8 +40,8 @@ public class WuZiControl : MonoBehaviour
         // The alpha is lowered in place, so the splash fades over 1 / destroySpeed seconds (2.5 s
         // at 0.4) while it drifts down 0.65 units per second.
         WuZiImage.color = new Color(_color.r, _color.g, _color.b, _color.a -= destroySpeed * Time.deltaTime);
-        Vector3 postion = transform.position;
-        transform.position = new Vector3(postion.x, postion.y - Time.deltaTime * 0.65f, postion.z);
+        Vector3 position = transform.position;
+        transform.position = new Vector3(position.x, position.y - Time.deltaTime * 0.65f, position.z);
         if (_color.a <= 0)
             Destroy(gameObject);
     }

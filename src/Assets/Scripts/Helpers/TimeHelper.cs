@@ -33,17 +33,17 @@ namespace Assets.Scripts.Helpers
             _Enabled = true;
         }
 
-        public TimeHelper(float contrlTime)
+        public TimeHelper(float controlTime)
         {
-            ReSet(contrlTime);
+            ReSet(controlTime);
         }
         /// <summary>
         /// 重新设置计时器时间
         /// </summary>
-        /// <param name="contrlTime">时间</param>
-        public void ReSet(float contrlTime)
+        /// <param name="controlTime">时间</param>
+        public void ReSet(float controlTime)
         {
-            this.ControlTime = contrlTime;
+            this.ControlTime = controlTime;
             _Enabled = true;
         }
 
