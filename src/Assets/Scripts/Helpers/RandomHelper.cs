@@ -78,7 +78,7 @@ namespace Assets.Scripts.Helpers
         public static int WhileCreate(List<float> prop)
         {
             float max = 0;
-            // The loop sums every weight except the last one.
+            // The loop sums every weight; temp only ends it after the last one.
             int temp = prop.Count - 1;
             foreach (var item in prop)
             {
